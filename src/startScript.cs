@@ -6,7 +6,7 @@ public class startScript : MonoBehaviour {
 	public TextMesh status;
 	
 	void showInter(){
-		
+		LeadboltAd.Instance().LoadAd(LeadboltAdType.Interstitial);
 	}
 	
 	// Use this for initialization
