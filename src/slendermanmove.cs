@@ -73,8 +73,8 @@ public class slendermanmove : MonoBehaviour
 						// instead.
 						if (Random.Range (0, 3) == 0) {	
 							temp_no_matter = 3;
-							spawnx2 = param_spawn_onplayer.transform.position.x + ((float)Random.Range (-10, 10) * 0.1f);
-							spawny2 = param_spawn_onplayer.transform.position.z + ((float)Random.Range (-10, 10) * 0.1f);
+							spawnx2 = param_spawn_onplayer.transform.position.x + (Random.Range (-10, 10) * 0.1f);
+							spawny2 = param_spawn_onplayer.transform.position.z + (Random.Range (-10, 10) * 0.1f);
 							
 						} else {
 							if (Mathf.Abs (spawnx - SaveManager.posx) > 7 || Mathf.Abs (spawny - SaveManager.posy) > 7) {
@@ -87,8 +87,8 @@ public class slendermanmove : MonoBehaviour
 						if (Random.Range (0, 3) == 0) {	
 							
 							temp_no_matter = 3;
-							spawnx2 = param_spawn_onplayer.transform.position.x + ((float)Random.Range (-10, 10) * 0.1f);
-							spawny2 = param_spawn_onplayer.transform.position.z + ((float)Random.Range (-10, 10) * 0.1f);
+							spawnx2 = param_spawn_onplayer.transform.position.x + (Random.Range (-10, 10) * 0.1f);
+							spawny2 = param_spawn_onplayer.transform.position.z + (Random.Range (-10, 10) * 0.1f);
 							
 						} else {
 							// With over two notes, a player still near the stored spot gets the
@@ -98,8 +98,8 @@ public class slendermanmove : MonoBehaviour
 							} else {
 								
 								temp_no_matter = 3;
-								spawnx2 = param_spawn_onplayer.transform.position.x + ((float)Random.Range (-10, 10) * 0.1f);
-								spawny2 = param_spawn_onplayer.transform.position.z + ((float)Random.Range (-10, 10) * 0.1f);
+								spawnx2 = param_spawn_onplayer.transform.position.x + (Random.Range (-10, 10) * 0.1f);
+								spawny2 = param_spawn_onplayer.transform.position.z + (Random.Range (-10, 10) * 0.1f);
 								
 							}
 							
