@@ -62,9 +62,7 @@ public class slendermanmove : MonoBehaviour
 						
 						// Skips the warp if the player is still within 7 units of the stored spot.
 						if (Mathf.Abs (spawnx - SaveManager.posx) > 7 || Mathf.Abs (spawny - SaveManager.posy) > 7) {
-							{
-								navcomponent.Warp (new Vector3 (spawnx, this.transform.position.y, spawny));
-							}
+							navcomponent.Warp (new Vector3 (spawnx, this.transform.position.y, spawny));
 						}
 					}
 					if (SaveManager.notecount == 2) {
