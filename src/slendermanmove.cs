@@ -20,7 +20,7 @@ public class slendermanmove : MonoBehaviour
 	float spawnx2;
 	float spawny2;
 	
-	int temp_no_matter;
+	int appear_in_front_count;
 	/// <summary>
 	/// Moves straight to the point picked near param_spawn_onplayer and forces faint grain with the
 	/// 1000 value.
@@ -70,7 +70,7 @@ public class slendermanmove : MonoBehaviour
 						// One chance in three to appear within ±1 unit of param_spawn_onplayer
 						// instead.
 						if (Random.Range (0, 3) == 0) {	
-							temp_no_matter = 3;
+							appear_in_front_count = 3;
 							spawnx2 = param_spawn_onplayer.transform.position.x + (Random.Range (-10, 10) * 0.1f);
 							spawny2 = param_spawn_onplayer.transform.position.z + (Random.Range (-10, 10) * 0.1f);
 							
@@ -84,7 +84,7 @@ public class slendermanmove : MonoBehaviour
 						
 						if (Random.Range (0, 3) == 0) {	
 							
-							temp_no_matter = 3;
+							appear_in_front_count = 3;
 							spawnx2 = param_spawn_onplayer.transform.position.x + (Random.Range (-10, 10) * 0.1f);
 							spawny2 = param_spawn_onplayer.transform.position.z + (Random.Range (-10, 10) * 0.1f);
 							
@@ -95,7 +95,7 @@ public class slendermanmove : MonoBehaviour
 								navcomponent.Warp (new Vector3 (spawnx, this.transform.position.y, spawny));
 							} else {
 								
-								temp_no_matter = 3;
+								appear_in_front_count = 3;
 								spawnx2 = param_spawn_onplayer.transform.position.x + (Random.Range (-10, 10) * 0.1f);
 								spawny2 = param_spawn_onplayer.transform.position.z + (Random.Range (-10, 10) * 0.1f);
 								
@@ -185,8 +185,8 @@ public class slendermanmove : MonoBehaviour
 			
 			if (state == 0) {
 				
-				if (temp_no_matter > 0) {
-					temp_no_matter--;
+				if (appear_in_front_count > 0) {
+					appear_in_front_count--;
 					appear_in_front ();
 				}
 				
